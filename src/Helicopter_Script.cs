@@ -15,6 +15,9 @@ public partial class Helicopter_Script : MonoBehaviour {
 	public float forward_Rotor_Torque_Multiplier = 0.5f; //tilt the heli forwards
 	public float sideways_Rotor_Torque_Multiplier = 0.5f; //tilt the heli sideways
 
+	public GameObject main_Rotor_GameObject;
+	public GameObject tail_Rotor_GameObject;
+
 	void  FixedUpdate (){
 
 		bool max_Rotor_Velocity = true;

@@ -2,6 +2,11 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class Helicopter_Weapon_Script : MonoBehaviour {
+	public GameObject gun_Emitter_Object;
+	public GameObject bullet_Impact_Prefab;
+	public float weapon_Fire_Delay = 0.1f;
+	float weapon_Fire_Timer = 0;
+
 	void  Update (){
 		// Particles are switched off every frame so they only emit on a frame that fires.
 		gun_Emitter_Object.GetComponent<ParticleEmitter>().emit = false;
