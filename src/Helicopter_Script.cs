@@ -20,15 +20,13 @@ public partial class Helicopter_Script : MonoBehaviour {
 
 	void  FixedUpdate (){
 
-		bool max_Rotor_Velocity = true;
-
 		Vector3 velocity = new Vector3(); 
 
 		// The y component is 1, so main rotor torque about the up axis is always applied and is
 		// offset by the tail rotor below.
 		Vector3 rotor_Torque_Scale = new Vector3 (Input.GetAxis ("Vertical") * forward_Rotor_Torque_Multiplier, 1,	                                 -Input.GetAxis ("Horizontal2") * sideways_Rotor_Torque_Multiplier);
 
-		if (main_Rotor_Active == max_Rotor_Velocity) {
+		if (main_Rotor_Active) {
 
 
 			velocity += rotor_Torque_Scale * max_Rotor_Force * rotor_Velocity;
@@ -41,7 +39,7 @@ public partial class Helicopter_Script : MonoBehaviour {
 				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler (0, transform.rotation.eulerAngles.y, 0), Time.deltaTime * rotor_Velocity * 2);
 
 		}
-		if (tail_Rotor_Active == max_Rotor_Velocity)
+		if (tail_Rotor_Active)
 			velocity -= Vector3.up * max_tail_Rotor_Force * tail_Rotor_Velocity;
 
 		GetComponent<Rigidbody>().AddRelativeTorque(velocity);
@@ -60,18 +58,16 @@ public partial class Helicopter_Script : MonoBehaviour {
 	
 	void  Update (){
 
-		bool max_Rotor_Velocit = true;
-
 
 		GetComponent<AudioSource>().pitch = rotor_Velocity;
 
 
 
 
-		if (main_Rotor_Active == max_Rotor_Velocit)
+		if (main_Rotor_Active)
 			main_Rotor_GameObject.transform.rotation = transform.rotation * Quaternion.Euler (0, rotor_Rotation, 0); //update rotor animation
 
-		if (tail_Rotor_Active == max_Rotor_Velocit)
+		if (tail_Rotor_Active)
 			tail_Rotor_GameObject.transform.rotation = transform.rotation * Quaternion.Euler (tail_Rotor_Rotation, 0, 0); //update tail rotor animation
 
 		rotor_Rotation += max_Rotor_Velocity * rotor_Velocity * Time.deltaTime;
