@@ -20,7 +20,7 @@ public partial class Helicopter_Script : MonoBehaviour {
 
 	void  FixedUpdate (){
 
-		Vector3 torque = new Vector3(); 
+		Vector3 velocity = new Vector3(); 
 
 		// The y component is 1, so main rotor torque about the up axis is always applied and is
 		// offset by the tail rotor below.
@@ -29,7 +29,7 @@ public partial class Helicopter_Script : MonoBehaviour {
 		if (main_Rotor_Active) {
 
 
-			torque += rotor_Torque_Scale * max_Rotor_Force * rotor_Velocity;
+			velocity += rotor_Torque_Scale * max_Rotor_Force * rotor_Velocity;
 
 
 			GetComponent<Rigidbody>().AddRelativeForce (Vector3.up * max_Rotor_Force * rotor_Velocity);
@@ -40,9 +40,9 @@ public partial class Helicopter_Script : MonoBehaviour {
 
 		}
 		if (tail_Rotor_Active)
-			torque -= Vector3.up * max_tail_Rotor_Force * tail_Rotor_Velocity;
+			velocity -= Vector3.up * max_tail_Rotor_Force * tail_Rotor_Velocity;
 
-		GetComponent<Rigidbody>().AddRelativeTorque(torque);
+		GetComponent<Rigidbody>().AddRelativeTorque(velocity);
 
 	}
 
